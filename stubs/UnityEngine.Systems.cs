@@ -304,7 +304,7 @@ namespace UnityEngine
 			{
 				if (!ownMaterial)
 				{
-					sharedMaterial = new Material { name = sharedMaterial.name, mainTexture = sharedMaterial.mainTexture };
+					sharedMaterial = new Material { mainTexture = sharedMaterial.mainTexture };
 					ownMaterial = true;
 				}
 				return sharedMaterial;
