@@ -84,6 +84,7 @@ public class GpsText : MonoBehaviour {
 		if (intsec >= 60) {
 			minutes++;
 			sec = 0;
+			seconds = "00";
 		}
 
 		time = minutes + ":" + seconds;

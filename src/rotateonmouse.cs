@@ -31,7 +31,8 @@ public class rotateonmouse : MonoBehaviour
 
         Vector3 angles = transform.eulerAngles;
         rotationYAxis = angles.y;
-        rotationXAxis = angles.x;
+        // The engine reports pitch in 0..360, so a slight upward pitch of -10 comes as 350.
+        rotationXAxis = angles.x > 180f ? angles.x - 360f : angles.x;
 
         // Make the rigid body not change rotation
         if (GetComponent<Rigidbody>())
