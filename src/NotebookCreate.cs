@@ -152,9 +152,8 @@ public class NotebookCreate : MonoBehaviour {
 				else
 				{
 					photoImageImage.GetComponent<Image>().enabled = true;
-      				var outcropTexture2 = outcropTexture;
-      				photoImageImage.GetComponent<Image>().sprite = outcropTexture2;
-      				photoImageContent = outcropTexture2;
+      				photoImageImage.GetComponent<Image>().sprite = outcropTexture;
+      				photoImageContent = outcropTexture;
 				}
 
 
@@ -223,9 +222,8 @@ public class NotebookCreate : MonoBehaviour {
 				else
 				{
 					outcropTextureImage.GetComponent<Image>().enabled = true;
-      				var outcropTexture2 = outcropTexture;
-      				outcropTextureImage.GetComponent<Image>().sprite = outcropTexture2;
-      				outcropTextureContent = outcropTexture2;
+      				outcropTextureImage.GetComponent<Image>().sprite = outcropTexture;
+      				outcropTextureContent = outcropTexture;
 				}
 
 				
